@@ -51,6 +51,7 @@ public class jobs {
 		sc_man player = net.script_man;
 		net.script_man = null;
 		sc_clothes clothes = Item <sc_clothes> ("clothes_num", 1, 1);
+		Item <sc_icon_weapon> ("weapon", 2, 9);
 		Play (1);
 		net.script_man = player;
 		Play (0.1f);
