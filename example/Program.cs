@@ -28,7 +28,6 @@ for (int frame = 1; frame <= 400; frame++) {
 	}
 }
 
-// Also laid out by the tests.
 public partial class Program {
 
 	public static GameObject Place (string name, float z) {

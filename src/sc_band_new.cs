@@ -36,6 +36,10 @@ public class sc_band_new : MonoBehaviour {
 				script_vehicle = script_man.script_vehicle;
 			}
 
+			if (!script_man.script_vehicle) {
+				sit_vehicle = false;
+			}
+
 			if (script_boss && !script_boss.death) {
 				
 				if (script_boss.script_vehicle) {

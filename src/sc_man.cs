@@ -17,7 +17,6 @@ public class sc_man : MonoBehaviour {
 
 	void Update () {
 		if (go_to_vehicle) {
-			// Seat 0 drives.
 			if (Vector3.Distance (target_vehicle.transform.position, transform.position) < 2) {
 				go_to_vehicle = false;
 				script_vehicle = target_vehicle;
