@@ -89,8 +89,6 @@ public class sc_band_new : MonoBehaviour {
 						sit_vehicle = true;
 					}
 
-					float target_dist = Vector3.Distance (script_bot_vehicle.target_position, transform.position);
-
 					if (script_man.script_vehicle.net_speed < 2.0f) {
 						// Leave the vehicle only once it is nearly stopped: a target on foot
 						// within 30 units, or a mounted target within 20 whose vehicle moves under

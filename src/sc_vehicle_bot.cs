@@ -3,7 +3,7 @@ using UnityEngine;
 public class sc_vehicle_bot : MonoBehaviour {
 
 	public float stop_distance;
-	public Vector3 target_position;
+	Vector3 target_position;
 	sc_vehicle script_vehicle;
 	sc_man script_target;
 
