@@ -12,7 +12,7 @@ public class sc_band_new : MonoBehaviour {
 	float vehicle_distance;
 
 	float go_timer;
-	float go_timer1;
+	float go_boss_timer;
 	public bool go_to_enemy = true;
 
 	void Start () {
@@ -62,10 +62,10 @@ public class sc_band_new : MonoBehaviour {
 					// Inside 5 units the follower holds still; beyond that it re-paths to the
 					// leader once per second.
 					if (dist_boss > 5.0f) {
-						go_timer1 += Time.deltaTime;
-						if (go_timer1 > 1.0f) {
+						go_boss_timer += Time.deltaTime;
+						if (go_boss_timer > 1.0f) {
 							script_bot.GoToTarget (script_boss.transform.position, 3, true, false);
-							go_timer1 = 0;
+							go_boss_timer = 0;
 						}
 					}
 				}
